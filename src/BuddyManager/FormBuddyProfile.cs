@@ -84,7 +84,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             m_formParent = frmManager;
 
             IList imTypeLst = new ArrayList();
-            imTypeLst.Add(IMProtocolName.GetName(IMProtocol.TENCENT));
+            imTypeLst.Add(IMProtocolName.GetName(IMProtocol.MSN));
 
             tbGeneral_buddyType.DataSource = imTypeLst;
             tbGeneral_Account.Text = profile.Account;
@@ -178,6 +178,10 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         private void SaveModifiedMessage()
         {
             string msgKey = tbIncomingMessage_cmbmsg.Text;
+            if (msgKey.Equals(ResourceUtility.RM.GetString("effect_default")))
+            {
+                msgKey = "[Default]";
+            }
             int selectedIndex = tbIncomingMessage_listBox.SelectedIndex;
             MotionSequence motSeq = m_currentProfile.GetMotionSequenceList(MotionSequenceType.EFFECT)[selectedIndex];
             if (motSeq != null)
@@ -201,7 +205,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         #region "Save and enable Apply button method"
         private void SaveProperty()
         {
-            m_currentProfile.IMType = IMProtocol.TENCENT;
+            m_currentProfile.IMType = IMProtocol.MSN;
             m_currentProfile.Account = tbGeneral_Account.Text;
             m_currentProfile.IsAllMessageAlertEnabled = tbGeneral_AllMessageAlert.Checked;
             

@@ -563,9 +563,9 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             }
             else
             { // replace the original
-                for (int i = 0; i < buddySettings.BuddyProfiles[0].MotionSequenceList.Count; i++)
+                for (int i = 0; i < this.m_profile.MotionSequenceList.Count; i++)
                 {
-                    MotionSequence ms = buddySettings.BuddyProfiles[0].MotionSequenceList[i];
+                    MotionSequence ms = this.m_profile.MotionSequenceList[i];
                     if (ms.Id == this.m_original_sequence.Id)
                     { // replace
                         this.m_profile.MotionSequenceList[i] = m_sequence;
