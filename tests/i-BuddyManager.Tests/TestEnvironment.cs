@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 using com.talnelin.MotorBuddy.Model;
 
@@ -21,6 +24,62 @@ namespace com.talnelin.MotorBuddy.Tests
             File.Copy(ConfigurationLoader.CONFILE_FILE, appdata + "\\" + ConfigurationLoader.CONFILE_FILE);
             typeof(ConfigurationLoader).GetField("s_settings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             return ConfigurationLoader.GetBuddySettings();
+        }
+    
+        /// <summary>
+        /// Starts the main window as Program.Main does; it is never disposed, since its Dispose ends the process
+        /// </summary>
+        public static BuddyManager.FormBuddyManager StartManager()
+        {
+            BuddyManager.FormBuddyManager manager = new BuddyManager.FormBuddyManager(true);
+            GC.SuppressFinalize(manager);
+            manager.Show();
+            Application.DoEvents();
+            return manager;
+        }
+
+        /// <summary>
+        /// Calls a private method, such as a menu item's click handler
+        /// </summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Answers every message box that opens, while the result is not disposed, with the button
+        /// of the given text ("Yes", "No", "OK", "Cancel"); Messages lists the texts shown
+        /// </summary>
+        public static MessageBoxAnswerer AnswerMessageBoxes(string buttonText)
+        {
+            return new MessageBoxAnswerer(buttonText);
+        }
+    }
+
+    public class MessageBoxAnswerer : IDisposable
+    {
+        private readonly Timer m_timer = new Timer { Interval = 50 };
+
+        public List<string> Messages { get; } = new List<string>();
+
+        public MessageBoxAnswerer(string buttonText)
+        {
+            m_timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == "MessageBoxForm" && form.Visible);
+                Button button = box == null ? null : box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == buttonText);
+                if (button != null)
+                {
+                    Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    button.PerformClick();
+                }
+            };
+            m_timer.Start();
+        }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
         }
     }
 }
