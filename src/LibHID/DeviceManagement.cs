@@ -67,7 +67,7 @@ namespace com.talnelin.MotorBuddy.LibHID
         /// <param name="formHandle">The window that receives the messages</param>
         /// <param name="classGuid">The device interface class</param>
         /// <param name="deviceNotificationHandle">Unused</param>
-        /// <returns>False where the registration fails</returns>
+        /// <returns>False where the registration fails or user32 cannot do it</returns>
         public bool RegisterForDeviceNotifications(string devicePathName, IntPtr formHandle, Guid classGuid, IntPtr deviceNotificationHandle)
         {
             DeviceManagementApiDeclarations.DEV_BROADCAST_DEVICEINTERFACE filter = new DeviceManagementApiDeclarations.DEV_BROADCAST_DEVICEINTERFACE();
@@ -80,8 +80,9 @@ namespace com.talnelin.MotorBuddy.LibHID
                 Marshal.StructureToPtr(filter, buffer, false);
                 return DeviceManagementApiDeclarations.RegisterDeviceNotification(formHandle, buffer, DeviceManagementApiDeclarations.DEVICE_NOTIFY_WINDOW_HANDLE) != IntPtr.Zero;
             }
-            catch (DllNotFoundException)
+            catch (TypeLoadException)
             {
+                // user32.dll or its RegisterDeviceNotification missing, as under Mono off Windows
                 return false;
             }
             finally

@@ -27,6 +27,19 @@ namespace com.talnelin.MotorBuddy.Tests
         }
     
         /// <summary>
+        /// The user's configure.xml as it now stands on disk
+        /// </summary>
+        public static BuddySettings ReloadSettings()
+        {
+            FieldInfo field = typeof(ConfigurationLoader).GetField("s_settings", BindingFlags.NonPublic | BindingFlags.Static);
+            object loaded = field.GetValue(null);
+            field.SetValue(null, null);
+            BuddySettings settings = ConfigurationLoader.GetBuddySettings();
+            field.SetValue(null, loaded);
+            return settings;
+        }
+
+        /// <summary>
         /// Starts the main window as Program.Main does; it is never disposed, since its Dispose ends the process
         /// </summary>
         public static BuddyManager.FormBuddyManager StartManager()
@@ -53,6 +66,25 @@ namespace com.talnelin.MotorBuddy.Tests
         public static MessageBoxAnswerer AnswerMessageBoxes(string buttonText)
         {
             return new MessageBoxAnswerer(buttonText);
+        }
+
+        /// <summary>
+        /// Runs the action once on the first form of type T that is shown (a modal dialog, say), while the result is not disposed
+        /// </summary>
+        public static IDisposable WhenShown<T>(Action<T> action) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    action(form);
+                }
+            };
+            timer.Start();
+            return timer;
         }
     }
 
