@@ -18,7 +18,10 @@ namespace com.talnelin.MotorBuddy.BuddyManager
                 components.Dispose();
             }
             base.Dispose(disposing);
-            System.Environment.Exit(0);
+            if (disposing)
+            {
+                System.Environment.Exit(0);
+            }
         }
 
         #region Windows Form Designer generated code

@@ -16,7 +16,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         private const int TICK_TIME = 1000;
         private const int LABEL_WIDTH = 90;
         private const int HEADER_HEIGHT = 24;
-        private const int MARGIN = 16;
+        private const int MARGIN = 24;
 
         private List<MotionAttributeGroup> m_groups;
         private FormComposer m_composer;

@@ -22,6 +22,8 @@ namespace com.talnelin.MotorBuddy.LibHID
 
         private static readonly byte[] REPORT_HEADER = { 0x00, 0x55, 0x53, 0x42, 0x43, 0x00, 0x40, 0x02 };
 
+        private static Guid s_hidGuid;
+
         private string m_devicePath;
 
         [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
@@ -36,6 +38,15 @@ namespace com.talnelin.MotorBuddy.LibHID
 
         [DllImport("hid.dll")]
         private static extern void HidD_GetHidGuid(out Guid HidGuid);
+
+        /// <summary>
+        /// Reads the HID device interface class once. This loads hid.dll before any kernel32 call: under Mono
+        /// off Windows, kernel32.dll resolves to the symbols already loaded, where the stand-in for hid.dll has CreateFile.
+        /// </summary>
+        static BuddyDevice()
+        {
+            HidD_GetHidGuid(out s_hidGuid);
+        }
 
         private BuddyDevice(string devicePath)
         {
@@ -57,9 +68,7 @@ namespace com.talnelin.MotorBuddy.LibHID
         /// </summary>
         public static List<string> FindHidDevicePaths()
         {
-            Guid hidGuid;
-            HidD_GetHidGuid(out hidGuid);
-            return new DeviceManagement().FindDevicePaths(hidGuid);
+            return new DeviceManagement().FindDevicePaths(s_hidGuid);
         }
 
         /// <summary>

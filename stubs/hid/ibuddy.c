@@ -46,12 +46,12 @@ void HidD_GetHidGuid(GUID *guid)
     *guid = HID_GUID;
 }
 
-unsigned char HidD_SetOutputReport(void *handle, const unsigned char *report, uint32_t length)
+unsigned char HidD_SetOutputReport(char **handle, const unsigned char *report, uint32_t length)
 {
     unsigned on = (unsigned char)~report[8];
     const char *name = getenv("IBUDDY_REPORTS");
     FILE *out = name ? fopen(name, "a") : NULL;
-    fprintf(out ? out : stderr, "%s head=%s heart=%s wings=%s body=%s\n", (char *)handle,
+    fprintf(out ? out : stderr, "%s head=%s heart=%s wings=%s body=%s\n", *handle,
             HEAD[(on >> 4) & 7], on & 0x80 ? "on" : "off",
             on & 0x04 ? "up" : on & 0x08 ? "down" : "-",
             on & 0x02 ? "left" : on & 0x01 ? "right" : "-");
@@ -96,19 +96,32 @@ int SetupDiDestroyDeviceInfoList(DEVICES *devices)
     return 1;
 }
 
-/* kernel32.dll: a handle is the device path */
+/* kernel32.dll. Mono here resolves kernel32.dll through the symbols already loaded (its config maps it
+   to __Internal), so these are found once hid.dll or setupapi.dll is loaded. A handle is a slot of
+   open_paths, so that CloseHandle leaves alone handles that are not ours. */
+static char *open_paths[64];
+
 void *CreateFile(const char *path, uint32_t access, uint32_t share, void *security, uint32_t creation, uint32_t flags, void *template)
 {
     DEVICES devices;
     read_plugged(&devices);
-    for (int i = 0; i < devices.count; i++)
-        if (strcmp(devices.path[i], path) == 0)
-            return strdup(path);
+    for (int i = 0; i < devices.count; i++) {
+        if (strcmp(devices.path[i], path) != 0)
+            continue;
+        char *copy = strdup(path);
+        for (int slot = 0; slot < 64; slot++)
+            if (__sync_bool_compare_and_swap(&open_paths[slot], NULL, copy))
+                return &open_paths[slot];
+        free(copy);
+    }
     return (void *)-1;
 }
 
-int CloseHandle(void *handle)
+int CloseHandle(char **handle)
 {
-    free(handle);
+    if (handle < open_paths || handle >= open_paths + 64)
+        return 0;
+    free(*handle);
+    *handle = NULL;
     return 1;
 }
