@@ -12,22 +12,15 @@ namespace com.talnelin.MotorBuddy.Tests
 {
     public class DeviceTests
     {
-        private const string BUDDY = @"\\?\hid#vid_1130&pid_0002&mi_01#7&2b1f3e&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}";
-        private const string MOUSE = @"\\?\hid#vid_046d&pid_c077#7&1a2b3c&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}";
-        private const string OFF = BUDDY + " head=off heart=off wings=- body=-";
-
-        private string m_devices = Path.GetTempFileName();
-        private string m_reports = Path.GetTempFileName();
+        private const string BUDDY = TestEnvironment.BUDDY;
 
         /// <summary>
         /// Plugs the buddy and the mouse into the stand-in and gives a controller of the buddy with its default profile
         /// </summary>
-        private DeviceController PlugBuddy()
+        private static DeviceController PlugBuddy()
         {
             BuddySettings settings = TestEnvironment.Reset();
-            File.WriteAllLines(m_devices, new[] { BUDDY, MOUSE });
-            Environment.SetEnvironmentVariable("IBUDDY_DEVICES", m_devices);
-            Environment.SetEnvironmentVariable("IBUDDY_REPORTS", m_reports);
+            TestEnvironment.Plug(BUDDY, TestEnvironment.MOUSE);
             return new DeviceController(BuddyDevice.GetBuddy(BUDDY), settings.LoadDefaultProfile("1130", "0002"));
         }
 
@@ -50,25 +43,12 @@ namespace com.talnelin.MotorBuddy.Tests
             return track;
         }
 
-        /// <summary>
-        /// The reports the buddy received, once the last one switches it off (at most 5 s)
-        /// </summary>
-        private List<string> ReportsUntilOff()
-        {
-            Stopwatch clock = Stopwatch.StartNew();
-            while (clock.ElapsedMilliseconds < 5000 && File.ReadAllLines(m_reports).LastOrDefault() != OFF)
-            {
-                Thread.Sleep(20);
-            }
-            return File.ReadAllLines(m_reports).ToList();
-        }
-
         [Fact]
         public void DetectDeviceListsThePluggedPaths()
         {
             PlugBuddy();
-            Assert.Equal(new[] { BUDDY, MOUSE }, DeviceController.DetectDevice());
-            File.Delete(m_devices);
+            Assert.Equal(new[] { BUDDY, TestEnvironment.MOUSE }, DeviceController.DetectDevice());
+            TestEnvironment.Plug();
             Assert.Empty(DeviceController.DetectDevice());
             Environment.SetEnvironmentVariable("IBUDDY_DEVICES", null);
             Assert.Empty(DeviceController.DetectDevice());
@@ -80,15 +60,15 @@ namespace com.talnelin.MotorBuddy.Tests
             DeviceController controller = PlugBuddy();
             Stopwatch clock = Stopwatch.StartNew();
             controller.ExecSequence(Sequence());
-            List<string> reports = ReportsUntilOff();
+            List<string> reports = TestEnvironment.Reports();
             Assert.InRange(clock.ElapsedMilliseconds, 380, 3000);
             Assert.Equal(new[]
             {
-                BUDDY + " head=green heart=off wings=up body=-",
-                BUDDY + " head=green heart=off wings=up body=left",
-                BUDDY + " head=red heart=on wings=- body=left",
-                BUDDY + " head=red heart=on wings=- body=-",
-                OFF
+                "head=green heart=off wings=up body=-",
+                "head=green heart=off wings=up body=left",
+                "head=red heart=on wings=- body=left",
+                "head=red heart=on wings=- body=-",
+                "head=off heart=off wings=- body=-"
             }, reports);
         }
 
@@ -98,12 +78,10 @@ namespace com.talnelin.MotorBuddy.Tests
             DeviceController controller = PlugBuddy();
             controller.PauseDevice();
             controller.ExecSequence(Sequence());
-            Thread.Sleep(600);
-            Assert.Equal(new[] { OFF }, File.ReadAllLines(m_reports));
+            Assert.Equal(new[] { "head=off heart=off wings=- body=-" }, TestEnvironment.Reports());
 
-            File.WriteAllText(m_reports, "");
             controller.ExecTestSequence(Sequence());
-            Assert.Equal(5, ReportsUntilOff().Count);
+            Assert.Equal(5, TestEnvironment.Reports().Count);
         }
 
         [Fact]
@@ -116,13 +94,11 @@ namespace com.talnelin.MotorBuddy.Tests
             controller.DisableDevice();
             controller.ExecSequence(Sequence());
             controller.ExecTestSequence(Sequence());
-            Thread.Sleep(1000);
-            Assert.Equal(new[] { BUDDY + " head=green heart=off wings=up body=-", OFF }, File.ReadAllLines(m_reports));
+            Assert.Equal(new[] { "head=green heart=off wings=up body=-", "head=off heart=off wings=- body=-" }, TestEnvironment.Reports());
 
-            File.WriteAllText(m_reports, "");
             controller.EnableDevice();
             controller.ExecSequence(Sequence());
-            Assert.Equal(5, ReportsUntilOff().Count);
+            Assert.Equal(5, TestEnvironment.Reports().Count);
         }
     }
 }

@@ -23,19 +23,6 @@ namespace com.talnelin.MotorBuddy.Tests
             return monitor;
         }
 
-        private static void RunServer(params string[] args)
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            }
-            string script = Path.Combine(dir, "stubs", "msn_server.py");
-            Process server = Process.Start("python3", "\"" + script + "\" \"" + string.Join("\" \"", args) + "\"");
-            Assert.True(server.WaitForExit(10000));
-            Assert.Equal(0, server.ExitCode);
-        }
-
         /// <summary>
         /// Waits (at most 5 s) for the count of events and answers the last one
         /// </summary>
@@ -59,8 +46,8 @@ namespace com.talnelin.MotorBuddy.Tests
         public void TextMessageArrives()
         {
             IMNetworkMonitor monitor = StartMonitor(m_events);
-            RunServer("MSG", "alice@example.com", "typing", "text/x-msmsgscontrol");
-            RunServer("MSG", "alice@example.com", "Olá :) BRB\r\nbye");
+            TestEnvironment.RunMsnServer("MSG", "alice@example.com", "typing", "text/x-msmsgscontrol");
+            TestEnvironment.RunMsnServer("MSG", "alice@example.com", "Olá :) BRB\r\nbye");
             IMTextMessageEvent message = (IMTextMessageEvent)WaitFor(m_events, 1);
             monitor.DeactivateProtocol(IMProtocol.MSN);
             Assert.Single(m_events);
@@ -75,16 +62,16 @@ namespace com.talnelin.MotorBuddy.Tests
             IMNetworkMonitor monitor = StartMonitor(m_events);
             IMAccount alice = new IMAccount("alice@example.com", IMProtocol.MSN);
             Assert.Equal(IMStatus.OFFLINE, monitor.GetStatus(alice));
-            RunServer("NLN", "BSY", "alice@example.com", "Alice", "0");
+            TestEnvironment.RunMsnServer("NLN", "BSY", "alice@example.com", "Alice", "0");
             IMStatusChangeEvent status = (IMStatusChangeEvent)WaitFor(m_events, 1);
             Assert.Equal("alice@example.com", status.Account.AccountId);
             Assert.Equal(IMStatus.BUSY, status.Status);
             Assert.Equal(IMStatus.BUSY, monitor.GetStatus(alice));
-            RunServer("ILN", "7", "PHN", "bob@example.com", "Bob");
+            TestEnvironment.RunMsnServer("ILN", "7", "PHN", "bob@example.com", "Bob");
             status = (IMStatusChangeEvent)WaitFor(m_events, 2);
             Assert.Equal("bob@example.com", status.Account.AccountId);
             Assert.Equal(IMStatus.ON_THE_PHONE, status.Status);
-            RunServer("FLN", "alice@example.com");
+            TestEnvironment.RunMsnServer("FLN", "alice@example.com");
             Assert.Equal(IMStatus.OFFLINE, ((IMStatusChangeEvent)WaitFor(m_events, 3)).Status);
             Assert.Equal(IMStatus.OFFLINE, monitor.GetStatus(alice));
             Assert.Equal(IMStatus.ON_THE_PHONE, monitor.GetStatus(new IMAccount("bob@example.com", IMProtocol.MSN)));
@@ -98,7 +85,7 @@ namespace com.talnelin.MotorBuddy.Tests
             List<IMEvent> others = new List<IMEvent>();
             IMNetworkMonitor running = StartMonitor(others);
             stopped.DeactivateProtocol(IMProtocol.MSNYahoo);
-            RunServer("NLN", "AWY", "alice@example.com");
+            TestEnvironment.RunMsnServer("NLN", "AWY", "alice@example.com");
             WaitFor(others, 1);
             running.DeactivateProtocol(IMProtocol.MSN);
             Assert.Empty(m_events);

@@ -12,8 +12,6 @@ namespace com.talnelin.MotorBuddy.Tests
 {
     public class WizardTests
     {
-        private const string DevicePath = @"\\?\hid#vid_1130&pid_0002&mi_01#7&2b1f3e&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}";
-
         /// <summary>
         /// Shows the form modally and runs one step a timer tick; a step that fails, or the form still open
         /// after the last step (Dequeue on an empty queue throws), ends the dialog with Abort and fails the test
@@ -58,44 +56,83 @@ namespace com.talnelin.MotorBuddy.Tests
         }
 
         [Fact]
-        public void FormDetectWalksToFinishAndSavesTheProfile()
+        public void NewBuddyIsSetUpBeforeTheMainWindow()
         {
             BuddySettings settings = TestEnvironment.Reset();
-            using (FormDetect form = new FormDetect(settings, "1130", "0002", DevicePath))
+            TestEnvironment.Plug(TestEnvironment.BUDDY);
+            RegistryAccess.SetStringRegistryValue("Language", "pt-BR");
+            FormBuddyManager manager = null;
+            try
             {
-                Wizard wizard = form.Controls.OfType<Wizard>().Single();
-                Button[] buttons = Buttons(wizard);
-                TextBox account = (TextBox)form.Controls.Find("tbGeneral_Account", true)[0];
-                DialogResult result = ShowDialog(form,
-                    () =>
-                    {
-                        Assert.Equal("wizardPage_detect", Shown(wizard));
-                        Assert.False(buttons[0].Enabled);
-                        buttons[1].PerformClick();
-                    },
-                    () =>
-                    {
-                        Assert.Equal("wizardPage_setup", Shown(wizard));
-                        account.Text = "friend@example.com";
-                        buttons[0].PerformClick();
-                    },
-                    () =>
-                    {
-                        Assert.Equal("wizardPage_detect", Shown(wizard));
-                        Assert.Equal("", account.Text);
-                        buttons[1].PerformClick();
-                        account.Text = "friend@example.com";
-                        buttons[1].PerformClick();
-                    },
-                    () =>
-                    {
-                        Assert.Equal("wizardPage_finish", Shown(wizard));
-                        Assert.Equal(ResourceUtility.RM.GetString("button_finish"), buttons[1].Text);
-                        buttons[1].PerformClick();
-                    });
-                Assert.Equal(DialogResult.OK, result);
-                Assert.Equal("friend@example.com", settings.BuddyProfiles.Single().Account);
+                using (MessageBoxAnswerer boxes = TestEnvironment.AnswerMessageBoxes("OK"))
+                using (TestEnvironment.WhenShown<FormDetect>(form =>
+                {
+                    Wizard wizard = form.Controls.OfType<Wizard>().Single();
+                    Button[] buttons = Buttons(wizard);
+                    TextBox account = TestEnvironment.Field<TextBox>(form, "tbGeneral_Account");
+                    CheckBox anyAccount = TestEnvironment.Field<CheckBox>(form, "tbGeneral_AllMessageAlert");
+                    Assert.Equal("Instalação do i-Buddy", form.Text);
+                    Assert.False(buttons[0].Enabled);
+                    buttons[1].PerformClick();
+                    Assert.Equal("wizardPage_setup", Shown(wizard));
+                    Assert.Equal("i-Buddy", TestEnvironment.Field<Label>(form, "lblModel").Text);
+                    Assert.NotNull(TestEnvironment.Field<PictureBox>(form, "pictureBox1").Image);
+
+                    buttons[1].PerformClick();
+                    Assert.Equal("Informe um ID de conta ou marque Qualquer conta.", boxes.Messages.Single());
+                    Assert.Equal("wizardPage_setup", Shown(wizard));
+
+                    account.Text = "friend@example.com";
+                    anyAccount.Checked = true;
+                    Assert.Equal("", account.Text);
+                    Assert.False(account.Enabled);
+                    anyAccount.Checked = false;
+
+                    TestEnvironment.Field<Button>(form, "btn_test").PerformClick();
+                    Assert.Equal("head=blue heart=on wings=- body=left", TestEnvironment.Reports().First());
+
+                    account.Text = "friend@example.com";
+                    buttons[0].PerformClick();
+                    Assert.Equal("", account.Text);
+                    buttons[1].PerformClick();
+                    account.Text = "friend@example.com";
+                    buttons[1].PerformClick();
+                    Assert.Equal("wizardPage_finish", Shown(wizard));
+                    Assert.Equal("Concluir", buttons[1].Text);
+                    buttons[1].PerformClick();
+                }))
+                {
+                    manager = TestEnvironment.StartManager();
+                }
+                Assert.Equal("head=red heart=off wings=up body=left", TestEnvironment.Reports().First());
+                Assert.Equal("1 i-Buddy conectado", TestEnvironment.Field<Label>(manager, "lblConnBuddy").Text);
+                BuddyProfile saved = TestEnvironment.ReloadSettings().BuddyProfiles.Single();
+                Assert.Equal(new object[] { TestEnvironment.BUDDY, "friend@example.com", IMProtocol.MSN, false, false, false },
+                    new object[] { saved.SerialNo, saved.Account, saved.IMType, saved.IsAllMessageAlertEnabled, saved.IsMessageAlertEnabled, saved.IsStatusAlertEnabled });
             }
+            finally
+            {
+                RegistryAccess.SetStringRegistryValue("Language", "en-US");
+                ResourceUtility.SetCulture("en-US");
+                TestEnvironment.StopManager(manager);
+            }
+        }
+
+        [Fact]
+        public void CancelledSetupSavesNothing()
+        {
+            TestEnvironment.Reset();
+            TestEnvironment.Plug(TestEnvironment.BUDDY);
+            FormDetect detect = null;
+            FormBuddyManager manager;
+            using (TestEnvironment.WhenShown<FormDetect>(form => { detect = form; Buttons(form.Controls.OfType<Wizard>().Single())[2].PerformClick(); }))
+            {
+                manager = TestEnvironment.StartManager();
+            }
+            TestEnvironment.StopManager(manager);
+            Assert.Equal(DialogResult.Cancel, detect.DialogResult);
+            Assert.Empty(TestEnvironment.ReloadSettings().BuddyProfiles);
+            Assert.Equal("No i-Buddy is connected", TestEnvironment.Field<Label>(manager, "lblConnBuddy").Text);
         }
 
         [Fact]
