@@ -84,6 +84,45 @@ namespace com.talnelin.MotorBuddy.Tests
         }
 
         [Fact]
+        public void ComposerRefusesBadEventsAndPlaysRemovesAndCancels()
+        {
+            BuddySettings settings = TestEnvironment.Reset();
+            TestEnvironment.Plug(TestEnvironment.BUDDY);
+            BuddyProfile profile = settings.LoadDefaultProfile("1130", "0002");
+            settings.BuddyProfiles.Add(profile);
+            FormBuddyProfile formProfile = new FormBuddyProfile(profile, new DeviceController(LibHID.BuddyDevice.GetBuddy(TestEnvironment.BUDDY), profile), null);
+            BuddyProfile edited = Get<BuddyProfile>(formProfile, "m_currentProfile");
+            int count = edited.MotionSequenceList.Count;
+            FormComposer composer = new FormComposer(edited, formProfile, new MotionSequence { Type = MotionSequenceType.STATUS });
+            composer.Show();
+            using (MessageBoxAnswerer boxes = TestEnvironment.AnswerMessageBoxes("OK"))
+            {
+                AddEvent(composer, 0, 0, 0, 2000);
+                AddEvent(composer, 0, 1, 1000, 3000);
+                AddEvent(composer, 0, 1, 4000, 4000);
+                Get<ListBox>(composer, "listBoxConfigOption").ClearSelected();
+                Get<ListBox>(composer, "listBoxEndTime").SelectedItem = 5000;
+                Get<Button>(composer, "buttonAddEvent").PerformClick();
+                Get<Button>(composer, "buttonOK").PerformClick();
+                Assert.Equal(new[] { "The given event cannot be overlapped!", "End time cannot be less than Start time", "Select at least one attribute!", "Sequence Name cannot be empty!" },
+                    boxes.Messages);
+            }
+            Get<Button>(composer, "buttonTest").PerformClick();
+            Assert.Contains("head=red heart=off wings=- body=-", TestEnvironment.Reports());
+
+            MotionSequence sequence = Get<MotionSequence>(composer, "m_sequence");
+            ClickBlock(Get<ComposerGroupBox>(composer, "m_cgb"), sequence.TrackList[0].EventList[0]);
+            using (TestEnvironment.AnswerMessageBoxes("Yes"))
+            {
+                composer.frmComposer_buttonRemove.PerformClick();
+            }
+            Assert.Empty(sequence.TrackList);
+            Assert.False(composer.frmComposer_buttonRemove.Enabled);
+            Get<Button>(composer, "buttonCancel").PerformClick();
+            Assert.Equal(count, edited.MotionSequenceList.Count);
+        }
+
+        [Fact]
         public void EditingASequenceReplacesItInTheEditedProfileOnly()
         {
             BuddySettings settings = TestEnvironment.Reset();

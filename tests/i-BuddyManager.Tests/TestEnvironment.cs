@@ -164,22 +164,49 @@ namespace com.talnelin.MotorBuddy.Tests
         }
 
         /// <summary>
-        /// Runs the action once on the first form of type T that is shown (a modal dialog, say), while the result is not disposed
+        /// Runs the action once on the first form of type T that is shown (a modal dialog, say), while the result
+        /// is not disposed; an action that fails closes the form, and disposing the result throws its exception
         /// </summary>
         public static IDisposable WhenShown<T>(Action<T> action) where T : Form
         {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
+            return new DialogDriver<T>(action);
+        }
+    }
+
+    public class DialogDriver<T> : IDisposable where T : Form
+    {
+        private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 50 };
+        private Exception m_error;
+
+        public DialogDriver(Action<T> action)
+        {
+            m_timer.Tick += delegate
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (form != null)
                 {
-                    timer.Stop();
-                    action(form);
+                    m_timer.Stop();
+                    try
+                    {
+                        action(form);
+                    }
+                    catch (Exception e)
+                    {
+                        m_error = e;
+                        form.Close();
+                    }
                 }
             };
-            timer.Start();
-            return timer;
+            m_timer.Start();
+        }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
+            if (m_error != null)
+            {
+                throw new Exception("the dialog's steps failed", m_error);
+            }
         }
     }
 
