@@ -35,15 +35,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             InitializeComponent();
 
             m_effects = profile.GetMotionSequenceList(MotionSequenceType.EFFECT);
-            foreach (MotionSequence sequence in m_effects)
-            {
-                m_comboBoxEffect.Items.Add(ResourceUtility.RM.GetString(sequence.Name));
-            }
-            if (m_effects.Count > 0)
-            {
-                m_comboBoxEffect.SelectedIndex = 0;
-            }
-            m_buttonOK.Enabled = m_effects.Count > 0;
+            m_comboBoxEffect.DataSource = m_effects.ConvertAll(sequence => ResourceUtility.RM.GetString(sequence.Name));
         }
 
         private void InitializeComponent()
