@@ -9,24 +9,6 @@ namespace com.talnelin.MotorBuddy.Tests
 {
     public class MainWindowTests
     {
-        private const string DEVICE = @"\\?\hid#vid_1130&pid_0002&mi_01#7&2b1f3e&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}";
-
-        private static BuddySettings SettingsWithOneProfile()
-        {
-            BuddySettings settings = TestEnvironment.Reset();
-            BuddyProfile profile = settings.LoadDefaultProfile("1130", "0002");
-            profile.SerialNo = DEVICE;
-            profile.Account = "alice@example.com";
-            settings.BuddyProfiles.Add(profile);
-            ConfigurationLoader.SaveBuddyProfiles(settings);
-            return settings;
-        }
-
-        private static PanelIcon[] Icons(FormBuddyManager manager)
-        {
-            return manager.Controls.OfType<OutlookBar>().Single().Controls.OfType<IconDisplayPanel>().Single().Controls.OfType<PanelIcon>().ToArray();
-        }
-
         private static Control Find(Control parent, string name)
         {
             return parent.Controls.Find(name, true).Single();
@@ -38,15 +20,15 @@ namespace com.talnelin.MotorBuddy.Tests
             TestEnvironment.Reset();
             FormBuddyManager manager = TestEnvironment.StartManager();
             Assert.Equal("No i-Buddy is connected", Find(manager, "lblConnBuddy").Text);
-            Assert.Empty(Icons(manager));
+            Assert.Empty(TestEnvironment.Icons(manager));
         }
 
         [Fact]
         public void ShowsOpensAndDeletesASavedProfile()
         {
-            SettingsWithOneProfile();
+            TestEnvironment.SaveProfile(TestEnvironment.Reset(), "alice@example.com");
             FormBuddyManager manager = TestEnvironment.StartManager();
-            PanelIcon icon = Icons(manager).Single();
+            PanelIcon icon = TestEnvironment.Icons(manager).Single();
             Assert.Equal("alice@example.com", icon.Profile.Account);
             Assert.Contains(icon.Controls.Cast<Control>(), c => c.Text == "Not connected");
 
@@ -62,13 +44,13 @@ namespace com.talnelin.MotorBuddy.Tests
             {
                 manager.IconDeleteEvent(icon.Controls.OfType<Button>().Single(), System.EventArgs.Empty);
             }
-            Assert.Single(Icons(manager));
+            Assert.Single(TestEnvironment.Icons(manager));
             using (MessageBoxAnswerer boxes = TestEnvironment.AnswerMessageBoxes("Yes"))
             {
-                manager.IconDeleteEvent(Icons(manager).Single().Controls.OfType<Button>().Single(), System.EventArgs.Empty);
+                manager.IconDeleteEvent(TestEnvironment.Icons(manager).Single().Controls.OfType<Button>().Single(), System.EventArgs.Empty);
                 Assert.Equal("Do you want to delete this i-Buddy profile?", boxes.Messages.Single());
             }
-            Assert.Empty(Icons(manager));
+            Assert.Empty(TestEnvironment.Icons(manager));
             Assert.Empty(TestEnvironment.ReloadSettings().BuddyProfiles);
         }
 

@@ -35,8 +35,7 @@ namespace com.talnelin.MotorBuddy.Tests
 
         private static string IconStatus(FormBuddyManager manager)
         {
-            return manager.Controls.OfType<OutlookBar>().Single().Controls.OfType<IconDisplayPanel>().Single()
-                .Controls.OfType<PanelIcon>().Single().Controls.Cast<Control>().Single(c => c.Text.Contains("onnected")).Text;
+            return TestEnvironment.Icons(manager).Single().Controls.Cast<Control>().Single(c => c.Text.Contains("onnected")).Text;
         }
 
         [Fact]
@@ -107,8 +106,7 @@ namespace com.talnelin.MotorBuddy.Tests
             try
             {
                 TestEnvironment.Reports();
-                PictureBox picture = manager.Controls.OfType<OutlookBar>().Single().Controls.OfType<IconDisplayPanel>().Single()
-                    .Controls.OfType<PanelIcon>().Single().Controls.OfType<PictureBox>().Single();
+                PictureBox picture = TestEnvironment.Icons(manager).Single().Controls.OfType<PictureBox>().Single();
                 using (TestEnvironment.WhenShown<FormBuddyProfile>(dialog =>
                 {
                     TestEnvironment.RunMsnServer("MSG", "alice@example.com", "Hello :)");
@@ -136,8 +134,7 @@ namespace com.talnelin.MotorBuddy.Tests
             try
             {
                 TestEnvironment.Reports();
-                Button delete = manager.Controls.OfType<OutlookBar>().Single().Controls.OfType<IconDisplayPanel>().Single()
-                    .Controls.OfType<PanelIcon>().Single().Controls.OfType<Button>().Single();
+                Button delete = TestEnvironment.Icons(manager).Single().Controls.OfType<Button>().Single();
                 using (TestEnvironment.AnswerMessageBoxes("Yes"))
                 {
                     manager.IconDeleteEvent(delete, System.EventArgs.Empty);

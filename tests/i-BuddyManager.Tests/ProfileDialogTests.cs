@@ -13,8 +13,7 @@ namespace com.talnelin.MotorBuddy.Tests
     {
         private static void OpenProfile(FormBuddyManager manager, System.Action<FormBuddyProfile> steps)
         {
-            PictureBox picture = manager.Controls.OfType<OutlookBar>().Single().Controls.OfType<IconDisplayPanel>().Single()
-                .Controls.OfType<PanelIcon>().Single().Controls.OfType<PictureBox>().Single();
+            PictureBox picture = TestEnvironment.Icons(manager).Single().Controls.OfType<PictureBox>().Single();
             bool shown = false;
             using (TestEnvironment.WhenShown<FormBuddyProfile>(dialog => { shown = true; steps(dialog); }))
             {

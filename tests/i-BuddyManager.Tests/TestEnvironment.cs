@@ -129,6 +129,15 @@ namespace com.talnelin.MotorBuddy.Tests
         }
 
         /// <summary>
+        /// The profiles' icons that the main window shows
+        /// </summary>
+        public static BuddyManager.PanelIcon[] Icons(BuddyManager.FormBuddyManager manager)
+        {
+            return manager.Controls.OfType<BuddyManager.OutlookBar>().Single().Controls.OfType<BuddyManager.IconDisplayPanel>().Single()
+                .Controls.OfType<BuddyManager.PanelIcon>().ToArray();
+        }
+
+        /// <summary>
         /// Stops what a test's main window still listens to: its IM monitor (as closing it does) and its buddies
         /// </summary>
         public static void StopManager(BuddyManager.FormBuddyManager manager)
