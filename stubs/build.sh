@@ -1,7 +1,8 @@
 #!/bin/sh
 # Builds the stand-in for the Windows HID stack and the i-Buddy (hid/ibuddy.c) into
 # lib/libsetupapi.so, lib/libhid.so and lib/libkernel32.so, which Mono loads for
-# "setupapi.dll", "hid.dll" and "kernel32.dll" with LD_LIBRARY_PATH=/work/main/stubs/lib.
+# "setupapi.dll", "hid.dll" and "kernel32.dll" with LD_LIBRARY_PATH=$PWD/stubs/lib, run from the
+# repo's top folder.
 set -e
 cd "$(dirname "$0")"
 mkdir -p lib

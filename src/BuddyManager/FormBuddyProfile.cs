@@ -239,6 +239,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             m_lastSaveProfile.IsStatusAlertEnabled = m_currentProfile.IsStatusAlertEnabled;
             m_lastSaveProfile.MessageMappings = m_currentProfile.MessageMappings;
             m_lastSaveProfile.StatusMappings = m_currentProfile.StatusMappings;
+            m_lastSaveProfile.MotionSequenceList = m_currentProfile.MotionSequenceList;
             
             /*
              * Save to configuration

@@ -21,6 +21,7 @@ namespace com.talnelin.MotorBuddy.Tests
             FormBuddyManager manager = TestEnvironment.StartManager();
             Assert.Equal("No i-Buddy is connected", Find(manager, "lblConnBuddy").Text);
             Assert.Empty(TestEnvironment.Icons(manager));
+            TestEnvironment.StopManager(manager);
         }
 
         [Fact]
@@ -52,6 +53,7 @@ namespace com.talnelin.MotorBuddy.Tests
             }
             Assert.Empty(TestEnvironment.Icons(manager));
             Assert.Empty(TestEnvironment.ReloadSettings().BuddyProfiles);
+            TestEnvironment.StopManager(manager);
         }
 
         [Fact]
@@ -68,6 +70,7 @@ namespace com.talnelin.MotorBuddy.Tests
 
                 FormBuddyManager restarted = TestEnvironment.StartManager();
                 Assert.Equal("Configurações", restarted.MainMenuStrip.Items[1].Text);
+                TestEnvironment.StopManager(restarted);
             }
             finally
             {
@@ -75,6 +78,7 @@ namespace com.talnelin.MotorBuddy.Tests
             }
             Assert.Equal("Settings", manager.MainMenuStrip.Items[1].Text);
             Assert.Equal("en-US", RegistryAccess.GetStringRegistryValue("Language", ""));
+            TestEnvironment.StopManager(manager);
         }
 
         [Fact]
@@ -95,6 +99,7 @@ namespace com.talnelin.MotorBuddy.Tests
                 Assert.Equal("Do you want to quit the i-Buddy Manager?", boxes.Messages.Single());
             }
             Assert.True(manager.Visible);
+            TestEnvironment.StopManager(manager);
         }
     }
 }

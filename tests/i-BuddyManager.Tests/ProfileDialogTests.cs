@@ -70,7 +70,8 @@ namespace com.talnelin.MotorBuddy.Tests
                 });
                 BuddyProfile saved = Saved();
                 Assert.Equal(7, saved.StatusMappings.MappingTable[IMStatus.BUSY]);
-                Assert.Null(saved.GetMotionSequence(10));
+                Assert.Equal(10, saved.StatusMappings.MappingTable[IMStatus.OFFLINE]);
+                Assert.NotNull(saved.GetMotionSequence(10));
                 TestEnvironment.Reports();
                 TestEnvironment.RunMsnServer("NLN", "BSY", "alice@example.com", "Alice");
                 Assert.Equal("head=green heart=on wings=- body=-", TestEnvironment.Reports().First());

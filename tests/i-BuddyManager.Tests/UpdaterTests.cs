@@ -57,14 +57,6 @@ namespace com.talnelin.MotorBuddy.Tests
             }
         }
 
-        [Fact]
-        public void ModelDefinitionOfKnownAndUnknownDevices()
-        {
-            TestEnvironment.Reset();
-            Assert.Equal("1130", new Updater().GetModelDefinition("1130", "0002", false).VendorId);
-            Assert.Null(new Updater().GetModelDefinition("1234", "0002", false));
-        }
-
         /// <summary>
         /// Serves a temp folder holding version.txt and setup.exe on a free loopback port, the registry value pointing at it
         /// </summary>

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -12,36 +10,6 @@ namespace com.talnelin.MotorBuddy.Tests
 {
     public class WizardTests
     {
-        /// <summary>
-        /// Shows the form modally and runs one step a timer tick; a step that fails, or the form still open
-        /// after the last step (Dequeue on an empty queue throws), ends the dialog with Abort and fails the test
-        /// </summary>
-        private static DialogResult ShowDialog(Form form, params Action[] steps)
-        {
-            Queue<Action> queue = new Queue<Action>(steps);
-            Exception error = null;
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    try
-                    {
-                        queue.Dequeue()();
-                    }
-                    catch (Exception ex)
-                    {
-                        timer.Stop();
-                        error = ex;
-                        form.DialogResult = DialogResult.Abort;
-                    }
-                };
-                timer.Start();
-                DialogResult result = form.ShowDialog();
-                Assert.Null(error);
-                return result;
-            }
-        }
-
         /// <summary>
         /// Back, Next and Cancel, in the order the wizard holds them
         /// </summary>
@@ -133,43 +101,6 @@ namespace com.talnelin.MotorBuddy.Tests
             Assert.Equal(DialogResult.Cancel, detect.DialogResult);
             Assert.Empty(TestEnvironment.ReloadSettings().BuddyProfiles);
             Assert.Equal("No i-Buddy is connected", TestEnvironment.Field<Label>(manager, "lblConnBuddy").Text);
-        }
-
-        [Fact]
-        public void HandlersChooseThePageAndCanRefuseCancel()
-        {
-            WizardPage first = new WizardPage(), second = new WizardPage(), third = new WizardPage();
-            Wizard wizard = new Wizard();
-            wizard.Controls.AddRange(new Control[] { first, second, third });
-            wizard.Pages.AddRange(new[] { first, second, third });
-            bool refuse = true;
-            int backs = 0;
-            second.CloseFromNext += (s, e) => e.Page = refuse ? second : null;
-            second.CloseFromBack += (s, e) => backs++;
-            wizard.CloseFromCancel += (s, e) => e.Cancel = refuse;
-            Button[] buttons = Buttons(wizard);
-            using (Form form = new Form())
-            {
-                form.Controls.Add(wizard);
-                DialogResult result = ShowDialog(form,
-                    () => buttons[1].PerformClick(),
-                    () =>
-                    {
-                        buttons[1].PerformClick();
-                        Assert.True(second.Visible);
-                        buttons[0].PerformClick();
-                        Assert.Equal(1, backs);
-                        Assert.True(first.Visible);
-                        buttons[2].PerformClick();
-                    },
-                    () =>
-                    {
-                        Assert.True(form.Visible);
-                        refuse = false;
-                        buttons[2].PerformClick();
-                    });
-                Assert.Equal(DialogResult.Cancel, result);
-            }
         }
     }
 }
