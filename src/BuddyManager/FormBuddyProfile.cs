@@ -549,11 +549,19 @@ namespace com.talnelin.MotorBuddy.BuddyManager
 
         private void tbIncomingStatus_listBox_SelectedValueChanged(object sender, EventArgs e)
         {
+            if (tbIncomingStatus_listBox.Focused)
+            {
+                SaveModifiedStatus();
+            }
             IsStatusMappingModified = true;
         }
 
         private void tbIncomingMessage_listBox_SelectedValueChanged(object sender, EventArgs e)
         {
+            if (tbIncomingMessage_listBox.Focused)
+            {
+                SaveModifiedMessage();
+            }
             IsMsgMappingModified = true;
         }
 

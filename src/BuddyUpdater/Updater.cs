@@ -11,7 +11,7 @@ namespace com.talnelin.MotorBuddy.BuddyUpdater
     /// </summary>
     public class Updater
     {
-        private const string DEFAULT_SITE = "http://www.i-buddy.com/update/";
+        private const string DEFAULT_SITE = "https://www.i-buddy.com/update/";
         private const string VERSION_FILE = "version.txt";
 
         /// <summary>

@@ -108,7 +108,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         /// </summary>
         private void InitOutlookBar()
         {
-            for (int i = 0; i < Controls.Count - 1; i++)
+            for (int i = 0; i < Controls.Count; i++)
             {
                 Control c = Controls[i];
                 if (c is OutlookBar)
@@ -490,9 +490,15 @@ namespace com.talnelin.MotorBuddy.BuddyManager
                     {
 
                         m_detectDevice = false;
-                        DetectActiveDevice();
-                        RefreshDisplayConnectedBuddy();
-                        m_detectDevice = true;
+                        try
+                        {
+                            DetectActiveDevice();
+                            RefreshDisplayConnectedBuddy();
+                        }
+                        finally
+                        {
+                            m_detectDevice = true;
+                        }
                     }
                 }
             }

@@ -72,6 +72,20 @@ namespace com.talnelin.MotorBuddy.Tests
             MotionSequence reloaded = TestEnvironment.ReloadSettings().BuddyProfiles[0].GetMotionSequence(saved.Id);
             Assert.Equal("my_effect", reloaded.Name);
             Assert.Equal(2, reloaded.TrackList.Count);
+
+            // a composer with no profile dialog, and one of a dialog with no buddy: Test does nothing, OK saves and closes
+            FormComposer alone = new FormComposer(edited);
+            alone.Show();
+            AddEvent(alone, 0, 0, 0, 1000);
+            TestEnvironment.Field<Button>(alone, "buttonTest").PerformClick();
+            TestEnvironment.Field<TextBox>(alone, "textBoxSeqName").Text = "alone";
+            TestEnvironment.Field<Button>(alone, "buttonOK").PerformClick();
+            Assert.True(alone.IsDisposed);
+            Assert.NotNull(TestEnvironment.ReloadSettings().BuddyProfiles[0].MotionSequenceList.Find(s => s.Name == "alone"));
+            FormComposer noBuddy = new FormComposer(edited, formProfile, saved);
+            noBuddy.Show();
+            TestEnvironment.Field<Button>(noBuddy, "buttonTest").PerformClick();
+            noBuddy.Close();
         }
 
         [Fact]

@@ -21,6 +21,9 @@ namespace com.talnelin.MotorBuddy.Tests
             FormBuddyManager manager = TestEnvironment.StartManager();
             Assert.Equal("No i-Buddy is connected", Find(manager, "lblConnBuddy").Text);
             Assert.Empty(TestEnvironment.Icons(manager));
+            TestEnvironment.Call(manager, "notifyIcon_MouseDoubleClick", null, null);
+            TestEnvironment.Call(manager, "notifyIcon_MouseDoubleClick", null, null);
+            Assert.Single(manager.Controls.OfType<OutlookBar>());
             TestEnvironment.StopManager(manager);
         }
 

@@ -59,6 +59,14 @@ namespace com.talnelin.MotorBuddy.Tests
                 }
                 Assert.Equal("Not connected", IconStatus(manager));
                 Assert.Equal("No i-Buddy is connected", TestEnvironment.Field<Label>(manager, "lblConnBuddy").Text);
+
+                // a device change whose detection fails (the same path listed twice) leaves later ones heard
+                Message change = Message.Create(manager.Handle, LibHID.DeviceManagementApiDeclarations.WM_DEVICECHANGE, (System.IntPtr)0x8000, System.IntPtr.Zero);
+                TestEnvironment.Plug(TestEnvironment.BUDDY, TestEnvironment.BUDDY);
+                TestEnvironment.Call(manager, "WndProc", change);
+                TestEnvironment.Plug(TestEnvironment.BUDDY);
+                TestEnvironment.Call(manager, "WndProc", change);
+                Assert.Equal("1 i-Buddy is connected", TestEnvironment.Field<Label>(manager, "lblConnBuddy").Text);
             }
             finally
             {

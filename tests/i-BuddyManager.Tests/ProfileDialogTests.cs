@@ -65,7 +65,10 @@ namespace com.talnelin.MotorBuddy.Tests
                     status.SelectedItem = "Online";
                     status.SelectedItem = "Busy";
                     Assert.Equal("Busy", motions.SelectedItem);
+                    motions.Focus();
                     motions.SelectedItem = "Online";
+                    status.Focus();
+                    status.SelectedItem = "Away";
                     Control<Button>(dialog, "btnGeneral_OK").PerformClick();
                 });
                 BuddyProfile saved = Saved();
@@ -92,11 +95,16 @@ namespace com.talnelin.MotorBuddy.Tests
                 Control<TabControl>(dialog, "tabControl1").SelectedIndex = 1;
                 ComboBox messages = Control<ComboBox>(dialog, "tbIncomingMessage_cmbmsg");
                 ListBox motions = Control<ListBox>(dialog, "tbIncomingMessage_listBox");
+                messages.SelectedItem = ":)";
+                motions.Focus();
+                motions.SelectedItem = "Flash";
+                messages.Focus();
                 messages.SelectedItem = "Default";
                 Assert.Equal("Flash", motions.SelectedItem);
                 motions.SelectedItem = "Love";
                 Control<Button>(dialog, "btnGeneral_Apply").PerformClick();
                 Assert.Equal(6, Saved().MessageMappings.MappingTable["[Default]"]);
+                Assert.Equal(4, Saved().MessageMappings.MappingTable[":)"]);
                 Assert.Equal(3, Saved().MessageMappings.MappingTable.Count);
 
                 messages.SelectedItem = ":)";

@@ -541,7 +541,10 @@ namespace com.talnelin.MotorBuddy.BuddyManager
 
         private void buttonTest_Click(object sender, System.EventArgs e)
         {
-            m_form_profile.m_controller.ExecTestSequence(m_sequence);
+            if (m_form_profile != null && m_form_profile.m_controller != null)
+            {
+                m_form_profile.m_controller.ExecTestSequence(m_sequence);
+            }
         }
 
         private void buttonOK_Click(object sender, System.EventArgs e)
@@ -575,8 +578,11 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             }
 
             ConfigurationLoader.SaveBuddyProfiles(buddySettings);
-            m_form_profile.LoadMessage();
-            m_form_profile.LoadStatus();
+            if (m_form_profile != null)
+            {
+                m_form_profile.LoadMessage();
+                m_form_profile.LoadStatus();
+            }
             this.Close();
         }
         #endregion
