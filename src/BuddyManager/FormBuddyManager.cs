@@ -71,7 +71,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             CheckLanguageOption();
             GlobalizeApp();
 
-            m_imMonitor = new IMNetworkMonitor(new RawSocketSniff.ProtocolReader.ReceiveUserEventDeletage(ReceiveUserEvent));
+            m_imMonitor = new IMNetworkMonitor(new RawSocketSniff.ProtocolReader.ReceiveUserEventDelegate(ReceiveUserEvent));
             m_imMonitor.ActivateProtocol(IMProtocol.MSN);
 
             LoadHIDSetting();

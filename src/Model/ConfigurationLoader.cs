@@ -10,14 +10,14 @@ namespace com.talnelin.MotorBuddy.Model
     /// </summary>
     public static class ConfigurationLoader
     {
-        public const string CONFILE_FILE = "configure.xml";
+        public const string CONFIG_FILE = "configure.xml";
 
         private static readonly XmlSerializer s_serializer = new XmlSerializer(typeof(BuddySettings));
         private static BuddySettings s_settings;
 
         private static string ConfigurationPath
         {
-            get { return ResourceUtility.GetBuddyProfileStorePath() + "\\" + CONFILE_FILE; }
+            get { return ResourceUtility.GetBuddyProfileStorePath() + "\\" + CONFIG_FILE; }
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace com.talnelin.MotorBuddy.RawSocketSniff
     /// </summary>
     public class IMNetworkMonitor
     {
-        private ProtocolReader.ReceiveUserEventDeletage m_receiver;
+        private ProtocolReader.ReceiveUserEventDelegate m_receiver;
         private Dictionary<string, IMStatus> m_statuses = new Dictionary<string, IMStatus>();
         private RawSocketSniffer m_msnSniffer;
 
@@ -18,7 +18,7 @@ namespace com.talnelin.MotorBuddy.RawSocketSniff
         /// Creates a monitor that hands the events to the receiver, on the sniffer's thread
         /// </summary>
         /// <param name="receiver">Where the events go</param>
-        public IMNetworkMonitor(ProtocolReader.ReceiveUserEventDeletage receiver)
+        public IMNetworkMonitor(ProtocolReader.ReceiveUserEventDelegate receiver)
         {
             m_receiver = receiver;
         }

@@ -33,7 +33,7 @@ namespace com.talnelin.MotorBuddy.RawSocketSniff
         /// Creates an MSN reader
         /// </summary>
         /// <param name="receiver">Where the events go</param>
-        public MSNProtocolReader(ReceiveUserEventDeletage receiver) : base(receiver)
+        public MSNProtocolReader(ReceiveUserEventDelegate receiver) : base(receiver)
         {
         }
 

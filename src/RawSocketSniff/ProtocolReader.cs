@@ -12,18 +12,18 @@ namespace com.talnelin.MotorBuddy.RawSocketSniff
         /// Receives an event that a protocol reader found
         /// </summary>
         /// <param name="e">The event</param>
-        public delegate void ReceiveUserEventDeletage(IMEvent e);
+        public delegate void ReceiveUserEventDelegate(IMEvent e);
 
         /// <summary>
         /// Where the events go
         /// </summary>
-        protected ReceiveUserEventDeletage m_receiver;
+        protected ReceiveUserEventDelegate m_receiver;
 
         /// <summary>
         /// Creates a reader that hands its events to the receiver
         /// </summary>
         /// <param name="receiver">Where the events go</param>
-        protected ProtocolReader(ReceiveUserEventDeletage receiver)
+        protected ProtocolReader(ReceiveUserEventDelegate receiver)
         {
             m_receiver = receiver;
         }

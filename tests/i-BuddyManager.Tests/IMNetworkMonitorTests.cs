@@ -18,7 +18,7 @@ namespace com.talnelin.MotorBuddy.Tests
 
         private IMNetworkMonitor StartMonitor(List<IMEvent> events)
         {
-            IMNetworkMonitor monitor = new IMNetworkMonitor(new ProtocolReader.ReceiveUserEventDeletage(e => { lock (events) events.Add(e); }));
+            IMNetworkMonitor monitor = new IMNetworkMonitor(new ProtocolReader.ReceiveUserEventDelegate(e => { lock (events) events.Add(e); }));
             monitor.ActivateProtocol(IMProtocol.MSN);
             return monitor;
         }

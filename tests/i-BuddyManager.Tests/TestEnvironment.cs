@@ -34,7 +34,7 @@ namespace com.talnelin.MotorBuddy.Tests
             string home = Path.Combine(Path.GetTempPath(), "ibuddy-tests", Guid.NewGuid().ToString());
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
             string appdata = Utility.ResourceUtility.GetBuddyProfileStorePath();
-            File.Copy(ConfigurationLoader.CONFILE_FILE, appdata + "\\" + ConfigurationLoader.CONFILE_FILE);
+            File.Copy(ConfigurationLoader.CONFIG_FILE, appdata + "\\" + ConfigurationLoader.CONFIG_FILE);
             typeof(ConfigurationLoader).GetField("s_settings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Plug();
             return ConfigurationLoader.GetBuddySettings();

@@ -23,7 +23,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         private FormBuddyProfile m_form_profile;
         private BuddyProfile m_profile; 
 
-        private int CHOOSEN_EVENT_ATTGROUNPID;
+        private int CHOOSEN_EVENT_ATTGROUPID;
         private int[] CHOOSEN_EVENT_ATTIDS;
         private int CHOOSEN_EVENT_START_TIME;
         private int CHOOSEN_EVENT_END_TIME; 
@@ -382,7 +382,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
 
         private void ChooseEvent(int attgroupId, int[] attIds, int startTime, int endTime)
         {
-            this.CHOOSEN_EVENT_ATTGROUNPID = attgroupId;
+            this.CHOOSEN_EVENT_ATTGROUPID = attgroupId;
             this.CHOOSEN_EVENT_ATTIDS = attIds;
             this.CHOOSEN_EVENT_START_TIME = startTime;
             this.CHOOSEN_EVENT_END_TIME = endTime;
@@ -632,7 +632,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
                                     m_sequence.TrackList.Remove(mt);
                                 }
 
-                                this.CHOOSEN_EVENT_ATTGROUNPID = -1;
+                                this.CHOOSEN_EVENT_ATTGROUPID = -1;
                                 this.CHOOSEN_EVENT_ATTIDS = null;
                                 this.CHOOSEN_EVENT_END_TIME = -1;
                                 this.CHOOSEN_EVENT_START_TIME = -1;

@@ -19,17 +19,17 @@ namespace com.talnelin.MotorBuddy.BuddyManager
       [STAThread]
       public static void Main( string[] args )
       {
-         if ( !File.Exists( ConfigurationLoader.CONFILE_FILE ) )
+         if ( !File.Exists( ConfigurationLoader.CONFIG_FILE ) )
          {
             Environment.Exit( 0 );
          }
          else
          {
             string appdata = ResourceUtility.GetBuddyProfileStorePath();
-            string targetFile = appdata + "\\" + ConfigurationLoader.CONFILE_FILE;
+            string targetFile = appdata + "\\" + ConfigurationLoader.CONFIG_FILE;
             if ( !File.Exists( targetFile ) )
             {
-               File.Copy( ConfigurationLoader.CONFILE_FILE, targetFile );
+               File.Copy( ConfigurationLoader.CONFIG_FILE, targetFile );
                RegistryAccess.SetStringRegistryValue( "Activate", "1" );
             }
             else
@@ -37,7 +37,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
                string flag = RegistryAccess.GetStringRegistryValue( "Activate", "0" );
                if ( flag.Equals( "0" ) )
                {
-                  File.Copy( ConfigurationLoader.CONFILE_FILE, targetFile, true );
+                  File.Copy( ConfigurationLoader.CONFIG_FILE, targetFile, true );
                   RegistryAccess.SetStringRegistryValue( "Activate", "1" );
                }
             }
