@@ -272,7 +272,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             this.Name = "FormBuddyManager";
             this.ShowInTaskbar = false;
             this.Text = "i-Buddy Manager";
-            this.Resize += new System.EventHandler(this.frmProfileUI_Resize);
+            this.Resize += new System.EventHandler(this.FormBuddyManager_Resize);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormBuddyManager_FormClosing);
             this.Load += new System.EventHandler(this.FormBuddyManager_Load);
             this.contextMenuStrip.ResumeLayout(false);

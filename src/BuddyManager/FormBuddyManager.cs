@@ -551,10 +551,10 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             }
             else if (userEvent is IMStatusChangeEvent)
             {
-                IMStatusChangeEvent userMsgEvent = (IMStatusChangeEvent)userEvent;
+                IMStatusChangeEvent userStatusEvent = (IMStatusChangeEvent)userEvent;
                 //find the profile
                 List<BuddyProfile> profileList = m_buddySettings.BuddyProfiles;
-                IMAccount account = userMsgEvent.Account;
+                IMAccount account = userStatusEvent.Account;
                 foreach (BuddyProfile profile in profileList)
                 {
                     if (profile.IMType == account.Protocol)
@@ -567,7 +567,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
                                 //remains the status motion
                                 if (!profile.IsStatusAlertEnabled)
                                 {
-                                    List<MotionSequence> motionSequenceList = profile.GetMotionSequenceList(userMsgEvent);
+                                    List<MotionSequence> motionSequenceList = profile.GetMotionSequenceList(userStatusEvent);
                                     foreach (MotionSequence motionSequence in motionSequenceList)
                                     {
                                         deviceController.ExecSequence(motionSequence);
@@ -641,9 +641,9 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         /// <param name="e">The parameters to be passed to the event handler</param>
         private void toolmenuaboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FormAbout m_formAbout = new FormAbout();
+            FormAbout formAbout = new FormAbout();
 
-            m_formAbout.ShowDialog(this);
+            formAbout.ShowDialog(this);
         }
         /// <summary>
         /// Event handler for the Update menu
@@ -730,7 +730,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         /// </summary>
         /// <param name="sender">The object that raised the event</param>
         /// <param name="e">The parameters to be passed to the event handler</param>
-        private void frmProfileUI_Resize(object sender, EventArgs e)
+        private void FormBuddyManager_Resize(object sender, EventArgs e)
         {
             if (FormWindowState.Minimized == WindowState)
             {

@@ -49,10 +49,10 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             {
                if ( spi.IsSingleInstance )
                {
-                  bool bStartHide = ( args != null && args.Length > 0 ) ? !args[ 0 ].Equals( "start" ) : true;
+                  bool isFirstStart = ( args != null && args.Length > 0 ) ? !args[ 0 ].Equals( "start" ) : true;
                   Application.EnableVisualStyles();
                   Application.SetCompatibleTextRenderingDefault( false );
-                  Application.Run( new FormBuddyManager( bStartHide ) );
+                  Application.Run( new FormBuddyManager( isFirstStart ) );
                }
                else
                {
