@@ -450,8 +450,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         private void LoadHIDSetting()
         {
             DeviceManagement m = new DeviceManagement();
-            Guid HidGuid = DeviceManagementApiDeclarations.GUID_USB_RAW_DEVICE;
-            m.RegisterForDeviceNotifications("", Handle, HidGuid, deviceNotificationHandle);
+            m.RegisterForDeviceNotifications("", Handle, DeviceManagementApiDeclarations.GUID_USB_RAW_DEVICE, deviceNotificationHandle);
 
         }
         /// <summary>
@@ -673,7 +672,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         /// <param name="e">The parameters to be passed to the event handler</param>
         private void toolmenudetectdeviceToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int    count    = this.DetectActiveDevice().Count;
+            int count = this.DetectActiveDevice().Count;
             this.RefreshDisplayConnectedBuddy();
             if (count == 0)
             {

@@ -396,7 +396,6 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         */
         MotionTrack GetMotionTrackByAttributeGroup(int attGroupId)
         {
-            BuddyModelDef model_def = ConfigurationLoader.GetBuddySettings().BuddyModelDefinitions[0];
             foreach (MotionTrack mt in this.m_sequence.TrackList)
             {
                 foreach (MotionEvent me in mt.EventList)
@@ -431,9 +430,8 @@ namespace com.talnelin.MotorBuddy.BuddyManager
                 start_time = int.Parse(listBoxStartTime.SelectedItem.ToString());
                 end_time = int.Parse(listBoxEndTime.SelectedItem.ToString());
             }
-            catch (FormatException ex)
-            {                
-                ex.ToString();
+            catch (FormatException)
+            {
                 MessageBox.Show("End time or Start time must be integer", "Problem!");
                 return;
             }
@@ -448,7 +446,6 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             if (this.listBoxConfigOption.SelectedItems.Count > 0)
             { // if items are selected from the listbox
                 int attgroupId = (int)this.comboBoxAttributeGroup.SelectedValue;
-                ListBox.SelectedObjectCollection sos = this.listBoxConfigOption.SelectedItems;
 
                 List<MotionAttribute> mas = new List<MotionAttribute>();
                 foreach (MotionAttribute ma in this.listBoxConfigOption.SelectedItems)

@@ -354,7 +354,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
          this.btn_test.Text = ResourceUtility.RM.GetString( "button_test" );
          this.header_setup.Title = ResourceUtility.RM.GetString( "header_setup_title" );
          this.lblsetupmsg.Text = ResourceUtility.RM.GetString( "header_setup_desc" );
-         this.pictureBox1.Image = (Image)m_defaultProfile.BuddyModelDef.Picture;
+         this.pictureBox1.Image = m_defaultProfile.BuddyModelDef.Picture;
          this.lblModel.Text = m_defaultProfile.ModelId;
          this.header_setup.Description = "";
          this.infoPage_finish.PageText = ResourceUtility.RM.GetString( "infopage_finish_text" );
@@ -390,8 +390,6 @@ namespace com.talnelin.MotorBuddy.BuddyManager
             e.Page = wizardPage_setup;
             return;
          }
-
-         BuddyModelDef buddyModelDef = m_settings.GetBuddyModelDef( m_vid, m_pid );
 
          this.m_setupProfile = m_settings.LoadDefaultProfile( m_vid, m_pid );
          this.m_setupProfile.SerialNo = m_deviceId;
