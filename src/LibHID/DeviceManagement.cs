@@ -126,6 +126,6 @@ namespace com.talnelin.MotorBuddy.LibHID
     /// </summary>
     public class Win32API
     {
-        public const int WM_DEVICECHANGE = 0x0219;
+        public const int WM_DEVICECHANGE = DeviceManagementApiDeclarations.WM_DEVICECHANGE;
     }
 }
