@@ -125,8 +125,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
 
             foreach (MotionSequence motSeqObj in m_currentProfile.GetMotionSequenceList(MotionSequenceType.EFFECT))
             {
-                string val = ResourceUtility.RM.GetString(motSeqObj.Name);
-                msgEmotion.Add(val);
+                msgEmotion.Add(ResourceUtility.RM.GetString(motSeqObj.Name));
             }
 
             //Bind data
