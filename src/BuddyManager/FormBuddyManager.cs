@@ -61,6 +61,10 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         /// <param name="e">Parameters passed to the event handler</param>
         public void FormBuddyManager_Load(object sender, EventArgs e)
         {
+            if (m_imMonitor != null)
+            {
+                return;
+            }
             m_detectDevice = true;
 
             Icon = (Icon)ResourceUtility.RM.GetObject("buddy_icon");

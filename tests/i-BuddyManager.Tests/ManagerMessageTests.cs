@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using com.talnelin.MotorBuddy.BuddyManager;
 using com.talnelin.MotorBuddy.Model;
@@ -71,6 +73,31 @@ namespace com.talnelin.MotorBuddy.Tests
                 profile.IsStatusAlertEnabled = true;
                 TestEnvironment.RunMsnServer("NLN", "AWY", "alice@example.com", "Alice");
                 Assert.Empty(TestEnvironment.Reports());
+            }
+            finally
+            {
+                TestEnvironment.StopManager(manager);
+            }
+        }
+
+        [Fact]
+        public void OpeningAHiddenStartFromTheTrayPlaysEachMessageOnce()
+        {
+            TestEnvironment.SaveProfile(TestEnvironment.Reset(), "alice@example.com");
+            TestEnvironment.Plug(TestEnvironment.BUDDY);
+            FormBuddyManager manager = new FormBuddyManager(false);
+            manager.Show();
+            Application.DoEvents();
+            TestEnvironment.Reports();
+            try
+            {
+                TestEnvironment.RunMsnServer("MSG", "alice@example.com", "Hello :)");
+                List<string> once = TestEnvironment.Reports();
+                Assert.Equal(HAPPY, once.First());
+                TestEnvironment.Call(manager, "toolStripMenuOpen_Click", null, System.EventArgs.Empty);
+                Application.DoEvents();
+                TestEnvironment.RunMsnServer("MSG", "alice@example.com", "Hello :)");
+                Assert.Equal(once, TestEnvironment.Reports());
             }
             finally
             {
