@@ -16,12 +16,12 @@ namespace com.talnelin.MotorBuddy.Tests
         private const string FLASH = "head=white heart=on wings=- body=-";
         private const string BUSY = "head=red heart=off wings=- body=-";
 
-        private static FormBuddyManager StartWithPluggedBuddy(out BuddyProfile profile)
+        private static FormBuddyManager StartWithPluggedBuddy(out BuddyProfile profile, bool isFirstStart = true)
         {
             BuddySettings settings = TestEnvironment.Reset();
             TestEnvironment.SaveProfile(settings, "alice@example.com");
             TestEnvironment.Plug(TestEnvironment.BUDDY);
-            FormBuddyManager manager = TestEnvironment.StartManager();
+            FormBuddyManager manager = TestEnvironment.StartManager(isFirstStart);
             profile = settings.BuddyProfiles.Single();
             TestEnvironment.Reports();
             return manager;
@@ -83,12 +83,8 @@ namespace com.talnelin.MotorBuddy.Tests
         [Fact]
         public void OpeningAHiddenStartFromTheTrayPlaysEachMessageOnce()
         {
-            TestEnvironment.SaveProfile(TestEnvironment.Reset(), "alice@example.com");
-            TestEnvironment.Plug(TestEnvironment.BUDDY);
-            FormBuddyManager manager = new FormBuddyManager(false);
-            manager.Show();
-            Application.DoEvents();
-            TestEnvironment.Reports();
+            BuddyProfile profile;
+            FormBuddyManager manager = StartWithPluggedBuddy(out profile, false);
             try
             {
                 TestEnvironment.RunMsnServer("MSG", "alice@example.com", "Hello :)");

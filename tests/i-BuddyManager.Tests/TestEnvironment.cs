@@ -118,11 +118,12 @@ namespace com.talnelin.MotorBuddy.Tests
         }
 
         /// <summary>
-        /// Starts the main window as Program.Main does; it is never disposed, since its Dispose ends the process
+        /// Starts the main window as Program.Main does (hidden in the tray unless isFirstStart); it is never disposed,
+        /// since its Dispose ends the process
         /// </summary>
-        public static BuddyManager.FormBuddyManager StartManager()
+        public static BuddyManager.FormBuddyManager StartManager(bool isFirstStart = true)
         {
-            BuddyManager.FormBuddyManager manager = new BuddyManager.FormBuddyManager(true);
+            BuddyManager.FormBuddyManager manager = new BuddyManager.FormBuddyManager(isFirstStart);
             manager.Show();
             Application.DoEvents();
             return manager;
