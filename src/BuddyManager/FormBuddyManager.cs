@@ -269,7 +269,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
                     }
                     catch
                     {
-                        return addedActiveDevice;
+                        continue;
                     }
                 }
             }

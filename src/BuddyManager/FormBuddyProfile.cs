@@ -171,6 +171,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
         {
             tbAlert_checkboxList.Items.Add(ResourceUtility.RM.GetString("pref_disable_msg"), m_currentProfile.IsMessageAlertEnabled);
             tbAlert_checkboxList.Items.Add(ResourceUtility.RM.GetString("pref_disable_status"), m_currentProfile.IsStatusAlertEnabled);
+            tbAlert_checkboxList.Items.Add(ResourceUtility.RM.GetString("pref_disable_sound"), m_currentProfile.IsSoundEffectEnabled);
         }
         #endregion
 

@@ -114,6 +114,7 @@ namespace com.talnelin.MotorBuddy.BuddyManager
                     g.DrawString(String.Join(", ", names), Font, Brushes.Black, bounds, format);
                 }
             }
+            format.Dispose();
         }
 
         protected override void OnMouseClick(MouseEventArgs e)

@@ -144,11 +144,12 @@ namespace com.talnelin.MotorBuddy.Tests
                 Assert.True(dialog.Visible);
                 account.Text = "carol@example.com";
                 Control<CheckedListBox>(dialog, "tbAlert_checkboxList").SetItemChecked(1, true);
+                Control<CheckedListBox>(dialog, "tbAlert_checkboxList").SetItemChecked(2, true);
                 Control<Button>(dialog, "btnGeneral_OK").PerformClick();
             });
             BuddyProfile saved = Saved();
-            Assert.Equal(new object[] { "carol@example.com", IMProtocol.MSN, false, true },
-                new object[] { saved.Account, saved.IMType, saved.IsMessageAlertEnabled, saved.IsStatusAlertEnabled });
+            Assert.Equal(new object[] { "carol@example.com", IMProtocol.MSN, false, true, true },
+                new object[] { saved.Account, saved.IMType, saved.IsMessageAlertEnabled, saved.IsStatusAlertEnabled, saved.IsSoundEffectEnabled });
 
             OpenProfile(manager, dialog =>
             {

@@ -60,9 +60,10 @@ namespace com.talnelin.MotorBuddy.BuddyManager
                }
             }
          }
-         catch
+         catch ( Exception ex )
          {
-            Environment.Exit( 0 );
+            Log( ex.ToString() );
+            Environment.Exit( 1 );
          }
       }
 
